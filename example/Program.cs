@@ -3,35 +3,15 @@
 // (there is no collision detection) and prints what a player would see.
 using UnityEngine;
 using UnityEngine.UI;
-
-GameObject Make(string name, string tag, float z)
-{
-    var go = new GameObject(name) { tag = tag };
-    go.transform.position = new Vector3(0, 0, z);
-    return go;
-}
+using static Host;
 
 // ---- The race ----
 Console.WriteLine("== Race ==");
 PlayerPrefs.SetInt("MS", 1);
-var player = Make("Player", "Player", 0);
-var rider = Make("Rider", "Untagged", 0);
-rider.transform.parent = player.transform;
-var riderCollider = rider.AddComponent<CapsuleCollider>();
-
-HorseAIController MakeAI(string name, float byTime)
-{
-    var horse = Make(name, "AI", 0);
-    horse.AddComponent<CapsuleCollider>();
-    var ai = horse.AddComponent<HorseAIController>();
-    ai.HorseMaxSpeed = new[] { 0.15f, 0.2f };
-    ai.HorseAnimator = horse.AddComponent<Animator>();
-    ai.JockeyAnimator = Make(name + " jockey", "Untagged", 0).AddComponent<Animator>();
-    ai.HorseJumpTrigger = horse.AddComponent<BoxCollider>();
-    ai.SpeedIncreamentByTime = byTime;
-    return ai;
-}
-var ais = new[] { MakeAI("AI 1", 0.0002f), MakeAI("AI 2", 0f) };
+var riderCollider = Rider();
+var player = riderCollider.transform.root.gameObject;
+var ais = new[] { MakeAI("AI 1", 0.15f, 0.2f), MakeAI("AI 2", 0.15f, 0.2f) };
+ais[0].SpeedIncreamentByTime = 0.0002f;
 var things = new[] { Make("Fence 1", "fence", 5), Make("Fence 1 back rail", "fence", 5.5f), Make("Fence 2", "fence", 20),
     Make("Obstacle", "Untagged", 12), Make("Finish line", "Untagged", 30) };
 foreach (var fence in things.Take(3))
@@ -108,34 +88,7 @@ Console.WriteLine($"Player's place: {FinshGame.myposition + 1} (myposition {Fins
 
 // ---- The vehicle screen ----
 Console.WriteLine("== Vehicle screen ==");
-GameObject UI(string name, bool active)
-{
-    var go = new GameObject(name);
-    go.AddComponent<RectTransform>();
-    go.SetActive(active);
-    return go;
-}
-var panel = UI("Vehicle panel", false);
-var shop = panel.AddComponent<VehicalSelection>();
-shop.Current = panel;
-shop.CameraPositions = Enumerable.Range(0, 14).Select(n => Make("Camera point " + n, "Untagged", -6)).ToArray();
-foreach (var point in shop.CameraPositions)
-{
-    point.transform.position = new Vector3(Array.IndexOf(shop.CameraPositions, point) * 4, 2, -6);
-    point.transform.eulerAngles = new Vector3(10, Array.IndexOf(shop.CameraPositions, point) * 5, 0);
-}
-shop.VehicalPrices = Enumerable.Range(0, 14).Select(n => n * 500).ToArray();
-shop.HorseCamera = Make("HorseCamera", "Untagged", -6);
-shop.Lock = UI("Lock", false);
-shop.UnlockBtn = UI("UnlockBtn", false);
-shop.priceTxt = UI("Price", true).AddComponent<Text>();
-shop.userCoin = UI("Coins", true).AddComponent<Text>();
-shop.BlackScreen = UI("BlackScreen", true);
-shop.BlackScreen.AddComponent<Image>();
-shop.Next = UI("Next panel", false);
-shop.Back = UI("Back panel", false);
-shop.insufficent = UI("Not enough coins", false);
-panel.SetActive(true);
+var shop = MakeShop();
 Engine.Run(0.3f);
 Console.WriteLine($"shown: coins {shop.userCoin.text}, BlackScreen alpha {shop.BlackScreen.GetComponent<Image>().color.a}, active {shop.BlackScreen.activeSelf}");
 foreach (var (press, act) in new (string, Action)[] { ("Right", shop.OnClickRight), ("Right", shop.OnClickRight), ("Buy", shop.OnclickBuy),
@@ -149,27 +102,18 @@ foreach (var (press, act) in new (string, Action)[] { ("Right", shop.OnClickRigh
 
 // ---- The settings panel ----
 Console.WriteLine("== Settings ==");
-setting MakeSettings()
-{
-    var go = UI("Settings panel", true);
-    var s = go.AddComponent<setting>();
-    s.UITick = UI("UI tick", false);
-    s.SteeringTick = UI("Steering tick", false);
-    s.TiltTick = UI("Tilt tick", false);
-    s.SoundOn = UI("SoundOn", false);
-    s.SoundOf = UI("SoundOf", false);
-    Engine.Run(0.02f);
-    return s;
-}
 void Show(string when, setting s)
 {
     Console.WriteLine($"{when}: ticks UI {s.UITick.activeSelf}, Steering {s.SteeringTick.activeSelf}, Tilt {s.TiltTick.activeSelf}; SoundOn {s.SoundOn.activeSelf}, SoundOf {s.SoundOf.activeSelf}; "
         + $"Control {PlayerPrefs.GetInt("Control")}, Sound {PlayerPrefs.GetInt("Sound")}, volume {AudioListener.volume}");
 }
 var settings = MakeSettings();
+Engine.Run(0.02f);
 Show("first start", settings);
 settings.OnClickSteeringButton();
 Show("Steering", settings);
 settings.OnClickSoundof();
 Show("Sound off", settings);
-Show("second panel's start", MakeSettings());
+var second = MakeSettings();
+Engine.Run(0.02f);
+Show("second panel's start", second);

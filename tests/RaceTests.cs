@@ -109,7 +109,7 @@ public class RaceTests : RaceScene
         Engine.Run(0.02f);
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
-        line.SendMessage("OnTriggerEnter", Rider());
+        line.SendMessage("OnTriggerEnter", Host.Rider());
         Assert.Equal(2, FinshGame.myposition);
         Engine.Run(1.9f);
         Assert.False(RaceManager.MissionCompletePanal);
@@ -123,9 +123,9 @@ public class RaceTests : RaceScene
         var line = new GameObject("Finish");
         line.AddComponent<FinshGame>();
         Engine.Run(0.02f);
-        line.SendMessage("OnTriggerEnter", Rider());
+        line.SendMessage("OnTriggerEnter", Host.Rider());
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
-        line.SendMessage("OnTriggerEnter", Rider());
+        line.SendMessage("OnTriggerEnter", Host.Rider());
         Assert.Equal(0, FinshGame.myposition);
     }
 
@@ -142,7 +142,7 @@ public class RaceTests : RaceScene
     public void ObstacleFallsWhenThePlayerReachesIt()
     {
         var body = MakeObstacle();
-        body.gameObject.SendMessage("OnTriggerEnter", Rider());
+        body.gameObject.SendMessage("OnTriggerEnter", Host.Rider());
         Assert.True(body.useGravity);
         Assert.Equal(20000f, body.velocity.z);
         Assert.True(HorseController.Dropspeed);
@@ -158,7 +158,8 @@ public class RaceTests : RaceScene
         Assert.False(body.useGravity);
         Assert.False(HorseController.Dropspeed);
         body.gameObject.SendMessage("OnTriggerEnter", Tagged("Horse"));
-        body.gameObject.SendMessage("OnTriggerEnter", Rider());
+        body.gameObject.SendMessage("OnTriggerEnter", Host.Rider());
+        body.gameObject.SendMessage("OnTriggerEnter", Tagged("Horse"));
         Assert.True(body.useGravity);
         Assert.Equal(20000f, body.velocity.z);
     }

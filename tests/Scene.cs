@@ -23,25 +23,11 @@ public abstract class RaceScene : Scene
 {
     protected static HorseAIController MakeAI(params float[] maxSpeeds)
     {
-        var horse = new GameObject("AI") { tag = "AI" };
-        var ai = horse.AddComponent<HorseAIController>();
-        ai.HorseMaxSpeed = maxSpeeds.Length > 0 ? maxSpeeds : new[] { 1f };
-        ai.HorseAnimator = horse.AddComponent<Animator>();
-        ai.JockeyAnimator = new GameObject("Jockey").AddComponent<Animator>();
-        ai.HorseJumpTrigger = horse.AddComponent<BoxCollider>();
-        return ai;
+        return Host.MakeAI("AI", maxSpeeds.Length > 0 ? maxSpeeds : new[] { 1f });
     }
 
     protected static Collider Tagged(string tag)
     {
-        return new GameObject(tag) { tag = tag }.AddComponent<CapsuleCollider>();
-    }
-
-    /// <summary>The player's rider: a child collider whose root is tagged "Player".</summary>
-    protected static Collider Rider()
-    {
-        var rider = new GameObject("Rider");
-        rider.transform.parent = Tagged("Player").transform;
-        return rider.AddComponent<CapsuleCollider>();
+        return Host.Make(tag, tag, 0).AddComponent<CapsuleCollider>();
     }
 }
