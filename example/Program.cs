@@ -14,16 +14,14 @@ var ais = new[] { MakeAI("AI 1", 0.15f, 0.2f), MakeAI("AI 2", 0.15f, 0.2f) };
 ais[0].SpeedIncreamentByTime = 0.0002f;
 var things = new[] { Make("Fence 1", "fence", 5), Make("Fence 1 back rail", "fence", 5.5f), Make("Fence 2", "fence", 20),
     Make("Obstacle", "Untagged", 12), Make("Finish line", "Untagged", 30) };
-foreach (var fence in things.Take(3))
+foreach (var thing in things)
 {
-    fence.AddComponent<BoxCollider>();
+    thing.AddComponent<BoxCollider>();
 }
 var obstacle = things[3];
 obstacle.transform.position = new Vector3(0, 5, 12);
-obstacle.AddComponent<BoxCollider>();
 var body = obstacle.AddComponent<Rigidbody>();
 obstacle.AddComponent<ObjectDrop>();
-things[4].AddComponent<BoxCollider>();
 things[4].AddComponent<FinshGame>();
 
 Engine.Run(0.02f);
