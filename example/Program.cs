@@ -95,7 +95,7 @@ foreach (var (press, act) in new (string, Action)[] { ("Right", shop.OnClickRigh
     act();
     Engine.Run(0.3f);
     Console.WriteLine($"{press}: price {shop.priceTxt.text}, Lock {shop.Lock.activeSelf}, UnlockBtn {shop.UnlockBtn.activeSelf}, camera at {shop.HorseCamera.transform.position} angles {shop.HorseCamera.transform.eulerAngles}, "
-        + $"coins {shop.userCoin.text}, VS {PlayerPrefs.GetInt("VS")}, insufficent {shop.insufficent.activeSelf}, Next panel {shop.Next.activeSelf}");
+        + $"coins {shop.userCoin.text}, VS {PlayerPrefs.GetInt("VS")}, insufficent {shop.insufficent.activeSelf}, Next panel {shop.Next.activeSelf}, cover alpha {shop.BlackScreen.GetComponent<Image>().color.a}");
 }
 
 // ---- The settings panel ----

@@ -114,6 +114,10 @@ public class MenuTests : Scene
         Assert.False(shop.Current.activeSelf);
         Assert.True(shop.BlackScreen.activeSelf);
         Assert.True(shop.Next.activeSelf);
+        Engine.Run(0.12f);
+        Assert.InRange(shop.BlackScreen.GetComponent<Image>().color.a, 0.3f, 0.7f);
+        Engine.Run(0.14f);
+        Assert.Equal(1f, shop.BlackScreen.GetComponent<Image>().color.a);
         shop.OnClickBack();
         Assert.True(shop.Back.activeSelf);
     }
