@@ -54,7 +54,7 @@ public class VehicalSelection : MonoBehaviour
     /// PlayerPrefs key of the vehicle on show, built as "V" + index + "L", e.g. index 3 gives
     /// "V3L".
     /// </summary>
-    private string ss = string.Empty;
+    private string unlockKey = string.Empty;
     public GameObject[] Busues;
 
     void OnEnable()
@@ -124,7 +124,7 @@ public class VehicalSelection : MonoBehaviour
             // angle together.
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
+            unlockKey = "V" + BusNumber + "L";
             Lock.SetActive(false);
             UnlockBtn.SetActive(false);
 
@@ -135,10 +135,10 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
+            unlockKey = "V" + BusNumber + "L";
             // A vehicle that was never bought has no saved key, and GetInt gives 0, so it shows as
             // locked.
-            if (PlayerPrefs.GetInt(ss) == 0)
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -158,8 +158,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -177,8 +177,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -196,8 +196,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -215,8 +215,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -234,8 +234,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -253,8 +253,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -272,8 +272,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -291,8 +291,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -310,8 +310,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -330,8 +330,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -349,8 +349,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber--;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -377,8 +377,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber++;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -397,8 +397,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber++;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -416,8 +416,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber++;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -435,8 +435,8 @@ public class VehicalSelection : MonoBehaviour
             BusNumber++;
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -456,8 +456,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -477,9 +477,9 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
+            unlockKey = "V" + BusNumber + "L";
 
-            if (PlayerPrefs.GetInt(ss) == 0)
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -499,8 +499,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -520,8 +520,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -541,8 +541,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -562,8 +562,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -583,8 +583,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -604,8 +604,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
@@ -625,8 +625,8 @@ public class VehicalSelection : MonoBehaviour
             LeanTween.move(HorseCamera, CameraPositions[BusNumber].transform.position, 0.25f);
             LeanTween.rotate(HorseCamera, CameraPositions[BusNumber].transform.eulerAngles, 0.25f);
 
-            ss = "V" + BusNumber + "L";
-            if (PlayerPrefs.GetInt(ss) == 0)
+            unlockKey = "V" + BusNumber + "L";
+            if (PlayerPrefs.GetInt(unlockKey) == 0)
             {
                 Lock.SetActive(true);
                 UnlockBtn.SetActive(true);
