@@ -662,8 +662,7 @@ public class VehicalSelection : MonoBehaviour
             
                 // Same key format the Left/Right handlers read, so the lock hides at once and
                 // stays hidden on later visits.
-                string a = "V" + BusNumber + "L";
-                PlayerPrefs.SetInt(a, 1);
+                PlayerPrefs.SetInt("V" + BusNumber + "L", 1);
                 
                 // The coin label is only refreshed here and in Start.
                 userCoin.text = playercoins.ToString();
