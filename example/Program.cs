@@ -24,7 +24,7 @@ var body = obstacle.AddComponent<Rigidbody>();
 obstacle.AddComponent<ObjectDrop>();
 things[4].AddComponent<FinshGame>();
 
-Engine.Run(0.02f);
+Engine.Run(Engine.FixedStep);
 foreach (var ai in ais)
 {
     ai.RaceStart();
@@ -46,7 +46,7 @@ for (int step = 1; step <= 350; step++)
         ais[0].SpeedRun = true;
         ais[1].Walk = true;
     }
-    Engine.Run(0.02f);
+    Engine.Run(Engine.FixedStep);
     if (firstZ == 0 && ais[1].transform.position.z > 0)
     {
         firstZ = ais[1].transform.position.z;
@@ -106,12 +106,12 @@ void Show(string when, setting s)
         + $"Control {PlayerPrefs.GetInt("Control")}, Sound {PlayerPrefs.GetInt("Sound")}, volume {AudioListener.volume}");
 }
 var settings = MakeSettings();
-Engine.Run(0.02f);
+Engine.Run(Engine.FixedStep);
 Show("first start", settings);
 settings.OnClickSteeringButton();
 Show("Steering", settings);
 settings.OnClickSoundof();
 Show("Sound off", settings);
 var second = MakeSettings();
-Engine.Run(0.02f);
+Engine.Run(Engine.FixedStep);
 Show("second panel's start", second);

@@ -7,7 +7,7 @@ public class MenuTests : Scene
     static VehicalSelection MakeShop()
     {
         var shop = Host.MakeShop();
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         return shop;
     }
 
@@ -125,7 +125,7 @@ public class MenuTests : Scene
     static setting MakeSettings()
     {
         var s = Host.MakeSettings();
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         return s;
     }
 

@@ -23,14 +23,14 @@ public class RaceTests : RaceScene
     {
         var ai = MakeAI();
         ai.SpeedIncreamentByTime = 0.001f;
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         ai.Starting();
         ai.Walk = ai.Run = ai.SpeedRun = true;
         float[] speeds = { 0.136f, 0.149f, 0.168f, 0.169f };
         float[] widths = { 1.2f, 1.95f, 3.15f, 3.15f };
         for (int i = 0; i < 4; i++)
         {
-            Engine.Run(0.02f);
+            Engine.Run(Engine.FixedStep);
             Assert.Equal(speeds[i], ai.HorseSpeed, 4);
             Assert.Equal(widths[i], ai.HorseJumpTrigger.size.x, 4);
         }
@@ -41,14 +41,14 @@ public class RaceTests : RaceScene
     {
         PlayerPrefs.SetInt("MS", 1);
         var ai = MakeAI(0f, 0.12f);
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         ai.Starting();
         ai.HorseSpeed = 0.119f;
         ai.Run = true;
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         Assert.Equal(0.131f, ai.HorseSpeed, 4);
         ai.Run = true;
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         Assert.Equal(0.131f, ai.HorseSpeed, 4);
         Assert.Equal(2.5f, ai.HorseJumpTrigger.size.x, 4);
     }
@@ -71,7 +71,7 @@ public class RaceTests : RaceScene
     public void FenceJumpsOncePerSecond()
     {
         var ai = MakeAI();
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         ai.gameObject.SendMessage("OnTriggerEnter", Tagged("fence"));
         Assert.True(ai.HorseAnimator.GetBool("Jump"));
         Assert.True(ai.JockeyAnimator.GetBool("Jump"));
@@ -96,7 +96,7 @@ public class RaceTests : RaceScene
         Assert.False(ai.JockeyAnimator.GetBool("StartRace"));
         Engine.Run(1f);
         float z = ai.transform.position.z;
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         Assert.Equal(0.02f, ai.HorseSpeed);
         Assert.Equal(z + 0.03f, ai.transform.position.z, 4);
     }
@@ -106,7 +106,7 @@ public class RaceTests : RaceScene
     {
         var line = new GameObject("Finish");
         line.AddComponent<FinshGame>();
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
         line.SendMessage("OnTriggerEnter", Host.Rider());
@@ -122,7 +122,7 @@ public class RaceTests : RaceScene
     {
         var line = new GameObject("Finish");
         line.AddComponent<FinshGame>();
-        Engine.Run(0.02f);
+        Engine.Run(Engine.FixedStep);
         line.SendMessage("OnTriggerEnter", Host.Rider());
         line.SendMessage("OnTriggerEnter", Tagged("AI"));
         line.SendMessage("OnTriggerEnter", Host.Rider());
